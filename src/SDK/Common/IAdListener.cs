@@ -1,0 +1,7 @@
+namespace SDK.Common {
+	internal interface IAdListener {
+		void onLoaded (string param);
+		void onError (string param);
+		void onDismissed (string param);
+	}
+}

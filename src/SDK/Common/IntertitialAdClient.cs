@@ -1,0 +1,9 @@
+namespace SDK.Common {
+	internal interface IntertitialAdClient {
+		void setAdListener ();
+		void loadAds (string param);
+		void loadAndShowAds (string param);
+		void showAds (string param);
+		void showTest (string str);
+	}
+}
