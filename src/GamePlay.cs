@@ -102,7 +102,7 @@ public class GamePlay : MonoBehaviour {
             Application.LoadLevel ("demo");
         } else if (args.param == "game_over") {
             interAdControl.showTest ("Show popup Game Over");
-            interAdControl.loadAds ("game_over");
+            loadingTH3.SetActive (false);
         }
 
         interAdControl.showTest ("HandleAdFailed event received with param = " + args.param);                

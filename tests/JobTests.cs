@@ -208,6 +208,9 @@ public class JobTests {
 		Player.frame ("loadAdsTH3");
 		Player.frame ("");
 		Assert.Contains ("Toast: Show popup Game Over\nToast: HandleAdFailed event received with param = game_over", printed ());
+		Assert.False (find ("loadingTH3").activeSelf);
+		Player.frame ("");
+		Assert.DoesNotContain ("HandleAdFailed", printed ());
 		Player.frame ("loadAdsTH2");
 		Assert.Equal ("game", Player.scene);
 		Player.frame ("");
